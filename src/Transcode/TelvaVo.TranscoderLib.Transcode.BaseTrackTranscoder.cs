@@ -9,12 +9,6 @@ namespace TelvaVo.TranscoderLib.Transcode
 {
     public abstract partial class BaseTrackTranscoder
     {
-        /// <summary>
-        /// Derived types override this to handle a drained decoder buffer; the Java base calls it
-        /// through the registered connector.
-        /// </summary>
-        protected abstract void OnDrainDecoder(MediaCodec decoder, int bufferIndex, ByteBuffer bufferData, long presentationTimeUs, bool endOfStream);
-        protected abstract bool OnFeedEncoder(MediaCodec encoder, MediaCodecBuffers encoderBuffers, long timeoutUs);
     }
 
     /// <summary>

@@ -7,13 +7,6 @@ namespace TelvaVo.TranscoderLib.Transcode
 {
     public partial interface ITrackTranscoder
     {
-        bool IsFinished { get; }
-
-        void Release();
-
-        void SetUp(MediaFormat desiredOutputFormat);
-
-        bool Transcode(bool forceInputEos);
     }
 
     [Register("com/telvavo/transcoder/transcode/TrackTranscoder", DoNotGenerateAcw = true)]

@@ -41,7 +41,7 @@ namespace TelvaVo.TranscoderLib.Transcode
         }
 
         [Register(".ctor", "()V", "")]
-        public NoOpTrackTranscoder() : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+        public unsafe NoOpTrackTranscoder() : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
             // A non-zero handle means a derived type or the runtime already created the Java peer,
             // so creating a second one would leak it.
@@ -80,7 +80,7 @@ namespace TelvaVo.TranscoderLib.Transcode
         /// Virtual, so .NET subclasses can override it; the Register attribute names the connector
         /// that exposes the override to Java.
         /// </summary>
-        public virtual bool IsFinished
+        public virtual unsafe bool IsFinished
         {
             [Register("isFinished", "()Z", "GetIsFinishedHandler")]
             get
@@ -105,7 +105,7 @@ namespace TelvaVo.TranscoderLib.Transcode
         }
 
         [Register("release", "()V", "GetReleaseHandler")]
-        public virtual void Release()
+        public virtual unsafe void Release()
         {
             _members.InstanceMethods.InvokeVirtualVoidMethod("release.()V", this, null);
         }

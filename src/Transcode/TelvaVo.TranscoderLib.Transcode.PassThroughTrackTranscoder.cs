@@ -100,7 +100,7 @@ namespace TelvaVo.TranscoderLib.Transcode
             return GetObject<PassThroughTrackTranscoder>(jnienv, native__this, JniHandleOwnership.DoNotTransfer).IsFinished;
         }
 
-        public virtual bool IsFinished
+        public virtual unsafe bool IsFinished
         {
             [Register("isFinished", "()Z", "GetIsFinishedHandler")]
             get
@@ -124,7 +124,7 @@ namespace TelvaVo.TranscoderLib.Transcode
         }
 
         [Register("release", "()V", "GetReleaseHandler")]
-        public virtual void Release()
+        public virtual unsafe void Release()
         {
             _members.InstanceMethods.InvokeVirtualVoidMethod("release.()V", this, null);
         }
