@@ -18,3 +18,10 @@ delegate void _JniMarshal_PPILJZ_V (IntPtr jnienv, IntPtr klass, int p0, IntPtr 
 delegate void _JniMarshal_PPLILJZ_V (IntPtr jnienv, IntPtr klass, IntPtr p0, int p1, IntPtr p2, long p3, bool p4);
 delegate void _JniMarshal_PPLILII_V (IntPtr jnienv, IntPtr klass, IntPtr p0, int p1, IntPtr p2, int p3, int p4);
 delegate void _JniMarshal_PPLLLL_V (IntPtr jnienv, IntPtr klass, IntPtr p0, IntPtr p1, IntPtr p2, IntPtr p3);
+delegate int _JniMarshal_PP_I (IntPtr jnienv, IntPtr klass);
+delegate long _JniMarshal_PP_J (IntPtr jnienv, IntPtr klass);
+delegate long _JniMarshal_PPJ_J (IntPtr jnienv, IntPtr klass, long p0);
+delegate bool _JniMarshal_PPL_Z (IntPtr jnienv, IntPtr klass, IntPtr p0);
+delegate IntPtr _JniMarshal_PPL_L (IntPtr jnienv, IntPtr klass, IntPtr p0);
+delegate long _JniMarshal_PPLJ_J (IntPtr jnienv, IntPtr klass, IntPtr p0, long p1);
+delegate void _JniMarshal_PPLLL_V (IntPtr jnienv, IntPtr klass, IntPtr p0, IntPtr p1, IntPtr p2);

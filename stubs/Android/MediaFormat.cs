@@ -3,4 +3,16 @@ namespace Android.Media;
 
 public class MediaFormat : Java.Lang.Object
 {
+	public const string KeyMime = "mime", KeySampleRate = "sample-rate", KeyChannelCount = "channel-count";
+
+	readonly Dictionary<string, object> values = [];
+
+	public static MediaFormat CreateAudioFormat (string mime, int sampleRate, int channelCount)
+	{
+		var format = new MediaFormat ();
+		format.values [KeyMime] = mime;
+		format.values [KeySampleRate] = sampleRate;
+		format.values [KeyChannelCount] = channelCount;
+		return format;
+	}
 }

@@ -1,6 +1,60 @@
-// Stand-in for java.nio.ByteBuffer; the managed object is the Java object.
+// Stand-in for java.nio.Buffer and java.nio.ByteBuffer; the managed object is the Java object.
 namespace Java.Nio;
 
-public class ByteBuffer : Java.Lang.Object
+/// <summary>A position, a limit and a capacity, as in java.nio.</summary>
+public abstract class Buffer (int capacity) : Java.Lang.Object
 {
+	int position, limit = capacity;
+
+	public int Capacity () => capacity;
+
+	public int Position () => position;
+
+	public int Limit () => limit;
+
+	public int Remaining () => limit - position;
+
+	public Buffer Clear ()
+	{
+		position = 0;
+		limit = capacity;
+		return this;
+	}
+
+	public Buffer Flip ()
+	{
+		limit = position;
+		position = 0;
+		return this;
+	}
+
+	/// <summary>Moves the position past count elements and returns where they start.</summary>
+	protected int Next (int count)
+	{
+		if (count > Remaining ())
+			throw new InvalidOperationException ($"{count} elements past the buffer's limit {limit} at {position}.");
+		position += count;
+		return position - count;
+	}
+}
+
+public sealed class ByteBuffer : Buffer
+{
+	ByteBuffer (byte[] bytes) : base (bytes.Length) => Bytes = bytes;
+
+	internal byte[] Bytes { get; }
+
+	public static ByteBuffer Allocate (int capacity) => new (new byte [capacity]);
+
+	public ByteBuffer Put (byte[] src)
+	{
+		src.CopyTo (Bytes, Next (src.Length));
+		return this;
+	}
+
+	public ByteBuffer Get (byte[] dst)
+	{
+		Array.Copy (Bytes, Next (dst.Length), dst, 0, dst.Length);
+		return this;
+	}
 }
