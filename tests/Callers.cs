@@ -1,8 +1,10 @@
+using System.Runtime.InteropServices;
 using Android.Media;
 using Java.Nio;
 using TelvaVo.TranscoderLib.Engine;
 using TelvaVo.TranscoderLib.Sink;
 using TelvaVo.TranscoderLib.Source;
+using TelvaVo.TranscoderLib.Stretch;
 using TelvaVo.TranscoderLib.Time;
 using TelvaVo.TranscoderLib.Transcode;
 
@@ -59,8 +61,42 @@ class LinearInterpolator (long scale, long shift) : Java.Lang.Object, ITimeInter
 	public long Interpolate (TrackType type, long time) => time * scale + shift;
 }
 
+/// <summary>A caller's stretcher: fills the output by repeating or skipping whole frames (nearest neighbour).</summary>
+class NearestStretcher : Java.Lang.Object, IAudioStretcher
+{
+	public void Stretch (ShortBuffer input, ShortBuffer output, int channels)
+	{
+		int start = input.Position (), inputFrames = input.Remaining () / channels, outputFrames = output.Remaining () / channels;
+		for (int frame = 0; frame < outputFrames; frame++)
+			for (int channel = 0; channel < channels; channel++)
+				output.Put (input.Get (start + frame * inputFrames / outputFrames * channels + channel));
+	}
+}
+
 static class Transcoding
 {
+	public static byte[] Pcm (params short[] samples) => MemoryMarshal.AsBytes<short> (samples).ToArray ();
+
+	public static short[] Samples (byte[] pcm) => MemoryMarshal.Cast<byte, short> (pcm).ToArray ();
+
+	/// <summary>A buffer ready to read: the samples from position 0 to the limit.</summary>
+	public static ShortBuffer Buffer (params short[] samples)
+	{
+		var buffer = ShortBuffer.Allocate (samples.Length);
+		buffer.Put (samples);
+		buffer.Flip ();
+		return buffer;
+	}
+
+	/// <summary>What was put into a buffer, from 0 to its position.</summary>
+	public static short[] Written (ShortBuffer buffer)
+	{
+		buffer.Flip ();
+		var samples = new short [buffer.Remaining ()];
+		buffer.Get (samples);
+		return samples;
+	}
+
 	/// <summary>Steps a transcoder until it is finished, as an engine would.</summary>
 	public static void RunToEnd (ITrackTranscoder transcoder)
 	{

@@ -15,4 +15,8 @@ public class MediaFormat : Java.Lang.Object
 		format.values [KeyChannelCount] = channelCount;
 		return format;
 	}
+
+	public string? GetString (string name) => (string?) values.GetValueOrDefault (name);
+
+	public int GetInteger (string name) => (int) values [name];
 }

@@ -10,6 +10,12 @@ public abstract class Buffer (int capacity) : Java.Lang.Object
 
 	public int Position () => position;
 
+	public Buffer Position (int newPosition)
+	{
+		position = newPosition;
+		return this;
+	}
+
 	public int Limit () => limit;
 
 	public int Remaining () => limit - position;
@@ -46,6 +52,8 @@ public sealed class ByteBuffer : Buffer
 
 	public static ByteBuffer Allocate (int capacity) => new (new byte [capacity]);
 
+	public static ByteBuffer Wrap (byte[] array) => new (array);
+
 	public ByteBuffer Put (byte[] src)
 	{
 		src.CopyTo (Bytes, Next (src.Length));
@@ -57,4 +65,7 @@ public sealed class ByteBuffer : Buffer
 		Array.Copy (Bytes, Next (dst.Length), dst, 0, dst.Length);
 		return this;
 	}
+
+	/// <summary>The bytes from the position to the limit as 16-bit samples, little-endian, shared with this buffer.</summary>
+	public ShortBuffer AsShortBuffer () => new (Bytes, Position (), Remaining () / 2);
 }
