@@ -1,6 +1,8 @@
-// Stand-in for android.media.MediaCodec (a device): the raw codecs, "audio/raw" (interleaved 16-bit PCM), which
-// pass bytes through Android's buffer-queue API unchanged: the output format first, then each input buffer as
-// an output buffer, end of stream included.
+// Stand-in for android.media.MediaCodec (a device): the raw codecs, "audio/raw" (interleaved 16-bit PCM) and
+// "video/raw" (one byte a pixel), which pass bytes through Android's buffer-queue API unchanged: the output
+// format first, then each input buffer as an output buffer, end of stream included. A video decoder renders
+// into the surface it is configured with; a video encoder takes its frames from its input surface.
+using Android.Views;
 using Java.Nio;
 
 namespace Android.Media;
@@ -17,6 +19,7 @@ public class MediaCodec : Java.Lang.Object
 	readonly Queue<(ByteBuffer Data, long TimeUs, MediaCodecBufferFlags Flags)> pending = new ();
 	readonly Dictionary<int, ByteBuffer> outputs = [];
 	MediaFormat format = null!;
+	Surface? surface;
 	bool inputDequeued, formatReported;
 	int lastOutput;
 
@@ -26,9 +29,14 @@ public class MediaCodec : Java.Lang.Object
 
 	public static MediaCodec CreateEncoderByType (string type) => Create (type);
 
-	static MediaCodec Create (string type) => type is "audio/raw" ? new () : throw new IOException ($"No codec for {type}.");
+	static MediaCodec Create (string type) => type is "audio/raw" or "video/raw" ? new () : throw new IOException ($"No codec for {type}.");
 
-	public void Configure (MediaFormat format, Views.Surface? surface, object? crypto, int flags) => this.format = format;
+	public void Configure (MediaFormat format, Surface? surface, object? crypto, int flags) => (this.format, this.surface) = (format, surface);
+
+	public Surface CreateInputSurface ()
+		=> new (format.GetInteger (MediaFormat.KeyWidth), format.GetInteger (MediaFormat.KeyHeight), (frame, timeUs) => Queue (frame, timeUs, MediaCodecBufferFlags.None));
+
+	public void SignalEndOfInputStream () => Queue ([], 0, MediaCodecBufferFlags.EndOfStream);
 
 	public void Start () { }
 
@@ -50,8 +58,10 @@ public class MediaCodec : Java.Lang.Object
 	public void QueueInputBuffer (int index, int offset, int size, long presentationTimeUs, MediaCodecBufferFlags flags)
 	{
 		inputDequeued = false;
-		pending.Enqueue ((ByteBuffer.Wrap (input.Bytes [offset..(offset + size)]), presentationTimeUs, flags));
+		Queue (input.Bytes [offset..(offset + size)], presentationTimeUs, flags);
 	}
+
+	void Queue (byte[] data, long timeUs, MediaCodecBufferFlags flags) => pending.Enqueue ((ByteBuffer.Wrap (data), timeUs, flags));
 
 	public int DequeueOutputBuffer (BufferInfo info, long timeoutUs)
 	{
@@ -68,7 +78,12 @@ public class MediaCodec : Java.Lang.Object
 
 	public ByteBuffer GetOutputBuffer (int index) => outputs [index];
 
-	public void ReleaseOutputBuffer (int index, bool render) => outputs.Remove (index);
+	/// <summary>Rendering draws the buffer's frame onto the surface that the codec is configured with.</summary>
+	public void ReleaseOutputBuffer (int index, bool render)
+	{
+		if (outputs.Remove (index, out var frame) && render)
+			surface?.Render (frame.Bytes, format.GetInteger (MediaFormat.KeyWidth), format.GetInteger (MediaFormat.KeyHeight));
+	}
 
 	public sealed class BufferInfo : Java.Lang.Object
 	{

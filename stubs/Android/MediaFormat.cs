@@ -3,7 +3,7 @@ namespace Android.Media;
 
 public class MediaFormat : Java.Lang.Object
 {
-	public const string KeyMime = "mime", KeySampleRate = "sample-rate", KeyChannelCount = "channel-count";
+	public const string KeyMime = "mime", KeySampleRate = "sample-rate", KeyChannelCount = "channel-count", KeyWidth = "width", KeyHeight = "height";
 
 	readonly Dictionary<string, object> values = [];
 
@@ -13,6 +13,15 @@ public class MediaFormat : Java.Lang.Object
 		format.values [KeyMime] = mime;
 		format.values [KeySampleRate] = sampleRate;
 		format.values [KeyChannelCount] = channelCount;
+		return format;
+	}
+
+	public static MediaFormat CreateVideoFormat (string mime, int width, int height)
+	{
+		var format = new MediaFormat ();
+		format.values [KeyMime] = mime;
+		format.values [KeyWidth] = width;
+		format.values [KeyHeight] = height;
 		return format;
 	}
 
