@@ -2,9 +2,12 @@
 namespace Java.Nio;
 
 /// <summary>A position, a limit and a capacity, as in java.nio.</summary>
-public abstract class Buffer (int capacity) : Java.Lang.Object
+public abstract class Buffer : Java.Lang.Object
 {
-	int position, limit = capacity;
+	readonly int capacity;
+	int position, limit;
+
+	protected Buffer (int capacity) => this.capacity = limit = capacity;
 
 	public int Capacity () => capacity;
 
