@@ -3,7 +3,6 @@
 // runs Java-side methods by name and JNI signature; Java-side code reaches a caller's code only through the
 // connectors that the binding registers, as on a device.
 using System.Reflection;
-using System.Runtime.CompilerServices;
 
 namespace Android.Runtime;
 
