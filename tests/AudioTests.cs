@@ -53,6 +53,18 @@ public class AudioTests
 		}
 	}
 
+	/// <summary>A caller's subclass of the bound resampler that counts its calls and lets Java resample.</summary>
+	class CountingResampler : UpsampleAudioResampler
+	{
+		public int Calls;
+
+		public override void Resample (ShortBuffer? inputBuffer, int inputSampleRate, ShortBuffer? outputBuffer, int outputSampleRate, int channels)
+		{
+			Calls++;
+			base.Resample (inputBuffer, inputSampleRate, outputBuffer, outputSampleRate, channels);
+		}
+	}
+
 	[Fact]
 	public void ReEncodeReachesTheCallersOwnResampler ()
 	{
@@ -65,6 +77,17 @@ public class AudioTests
 
 		Assert.Equal ([(44100, 22050, 2), (44100, 22050, 2)], resampler.Calls);
 		Assert.Equal ([[-30, 0], [7, 15], []], sink.Samples.Select (s => Samples (s.Data)));
+
+		// A subclass's override is reached too, and its base call resamples on the Java side.
+		var subclass = new CountingResampler ();
+		sink = new MemorySink ();
+		transcoder = new AudioTrackTranscoder (StereoSource (), sink, new LinearInterpolator (1, 0), new NearestStretcher (), subclass);
+
+		transcoder.SetUp (MediaFormat.CreateAudioFormat ("audio/raw", 88200, 1));
+		RunToEnd (transcoder);
+
+		Assert.Equal (2, subclass.Calls);
+		Assert.Equal ([200, 200, -30, -30, 8, 8, 0, 0], Samples (sink.Samples [0].Data));
 	}
 
 	[Fact]

@@ -166,11 +166,14 @@ static unsafe class JavaVm
 	}
 
 	/// <summary>The Java-side object of a handle as the type that Java code expects: a caller's object that
-	/// implements a binding interface is seen through a view whose calls go through the connectors.</summary>
+	/// implements a binding interface, or a caller's subclass of a bound class, is seen through a view whose
+	/// calls go through the connectors.</summary>
 	internal static object? JavaObject (IntPtr handle, Type type)
 	{
 		var java = Resolve (handle);
-		return java is null || type.IsInstanceOfType (java) ? java : JavaView.Of (type, (Java.Lang.Object) java);
+		var peer = PeerOf (handle);
+		return java is null || type.IsInstanceOfType (java) && (!type.IsInterface || peer is null || IsBinding (peer.GetType ()))
+			? java : JavaView.Of (type, peer ?? (Java.Lang.Object) java);
 	}
 
 	/// <summary>Java-side code calls its own overridable method: when the object's peer is a caller's subclass
@@ -227,7 +230,8 @@ static unsafe class JavaVm
 	}
 }
 
-/// <summary>A typed view of a caller's object for Java-side code: each call goes through the binding's connector.</summary>
+/// <summary>A typed view of a caller's object for Java-side code: each call goes through the binding's connector,
+/// or runs on the Java side when a caller's subclass leaves the method alone.</summary>
 public class JavaView : System.Reflection.DispatchProxy
 {
 	internal Java.Lang.Object Target { get; private set; } = null!;
@@ -241,8 +245,8 @@ public class JavaView : System.Reflection.DispatchProxy
 
 	protected override object? Invoke (MethodInfo? targetMethod, object?[]? args)
 	{
-		var registration = JavaVm.Registration (Target.GetType (), targetMethod!.Name, args!.Length)
-			?? throw new MissingMethodException (Target.GetType ().FullName, targetMethod.Name);
+		if (JavaVm.Registration (Target.GetType (), targetMethod!.Name, args!.Length) is not { } registration)
+			return targetMethod.Invoke (JavaVm.Resolve (Target.Handle), BindingFlags.DoNotWrapExceptions, null, args, null);
 		var result = JavaVm.Connect (registration, Target.Handle, args);
 		return result is IntPtr handle && targetMethod.ReturnType != typeof (IntPtr) ? JavaVm.JavaObject (handle, targetMethod.ReturnType) : result;
 	}
