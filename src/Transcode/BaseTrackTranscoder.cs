@@ -4,7 +4,7 @@ using Java.Interop;
 
 namespace TelvaVo.TranscoderLib.Transcode {
 	[global::Android.Runtime.Register ("com/telvavo/transcoder/transcode/BaseTrackTranscoder", DoNotGenerateAcw=true)]
-	public abstract partial class BaseTrackTranscoder : global::Java.Lang.Object, global::TelvaVo.TranscoderLib.Transcode.ITrackTranscoder {
+	public abstract class BaseTrackTranscoder : global::Java.Lang.Object, global::TelvaVo.TranscoderLib.Transcode.ITrackTranscoder {
 		/// <summary>
 		/// This is the only hook whose parameters are declared nullable. Each null is sent to Java
 		/// as a zero handle.

@@ -7,10 +7,6 @@ using TelvaVo.TranscoderLib.Internal;
 
 namespace TelvaVo.TranscoderLib.Transcode
 {
-    public abstract partial class BaseTrackTranscoder
-    {
-    }
-
     /// <summary>
     /// DoNotGenerateAcw keeps the build from emitting a Java callable wrapper, because the Java
     /// class already exists and this type only wraps instances of it.

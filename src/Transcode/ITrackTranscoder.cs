@@ -6,7 +6,7 @@ using Android.Media;
 namespace TelvaVo.TranscoderLib.Transcode
 {
 	[global::Android.Runtime.Register("com/telvavo/transcoder/transcode/TrackTranscoder", "", "TelvaVo.TranscoderLib.Transcode.ITrackTranscoderInvoker")]
-	public partial interface ITrackTranscoder : global::Android.Runtime.IJavaObject, IDisposable, IJavaPeerable
+	public interface ITrackTranscoder : global::Android.Runtime.IJavaObject, IDisposable, IJavaPeerable
 	{
 
 		bool IsFinished

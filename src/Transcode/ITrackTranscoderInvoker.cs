@@ -5,10 +5,6 @@ using Java.Interop;
 
 namespace TelvaVo.TranscoderLib.Transcode
 {
-    public partial interface ITrackTranscoder
-    {
-    }
-
     [Register("com/telvavo/transcoder/transcode/TrackTranscoder", DoNotGenerateAcw = true)]
     internal class ITrackTranscoderInvoker : Java.Lang.Object, ITrackTranscoder
     {
