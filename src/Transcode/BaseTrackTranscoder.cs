@@ -245,7 +245,7 @@ namespace TelvaVo.TranscoderLib.Transcode {
 		/// method's Z value.
 		/// </summary>
 		[Register ("onFeedEncoder", "(Landroid/media/MediaCodec;Lcom/telvavo/transcoder/internal/MediaCodecBuffers;J)Z", "GetOnFeedEncoder_Landroid_media_MediaCodec_Lcom_telvavo_transcoder_internal_MediaCodecBuffers_JHandler")]
-		protected abstract bool OnFeedEncoder (global::Android.Media.MediaCodec p0, global::TelvaVo.TranscoderLib.Internal.MediaCodecBuffers p1, long p2);
+		protected abstract bool OnFeedEncoder (global::Android.Media.MediaCodec encoder, global::TelvaVo.TranscoderLib.Internal.MediaCodecBuffers encoderBuffers, long timeoutUs);
 
 		static Delegate? cb_onFeedEncoder_Landroid_media_MediaCodec_Lcom_telvavo_transcoder_internal_MediaCodecBuffers_J;
 #pragma warning disable 0169
@@ -260,12 +260,12 @@ namespace TelvaVo.TranscoderLib.Transcode {
 		/// The return value of the override is the value Java sees. An exception thrown here
 		/// reaches Java through the delegate wrapper rather than as a false result.
 		/// </summary>
-		static bool n_OnFeedEncoder_Landroid_media_MediaCodec_Lcom_telvavo_transcoder_internal_MediaCodecBuffers_J (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1, long p2)
+		static bool n_OnFeedEncoder_Landroid_media_MediaCodec_Lcom_telvavo_transcoder_internal_MediaCodecBuffers_J (IntPtr jnienv, IntPtr native__this, IntPtr native_encoder, IntPtr native_encoderBuffers, long timeoutUs)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::TelvaVo.TranscoderLib.Transcode.BaseTrackTranscoder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
-			var p0 = global::Java.Lang.Object.GetObject<global::Android.Media.MediaCodec> (native_p0, JniHandleOwnership.DoNotTransfer);
-			var p1 = global::Java.Lang.Object.GetObject<global::TelvaVo.TranscoderLib.Internal.MediaCodecBuffers> (native_p1, JniHandleOwnership.DoNotTransfer);
-			return __this.OnFeedEncoder (p0!, p1!, p2);
+			var encoder = global::Java.Lang.Object.GetObject<global::Android.Media.MediaCodec> (native_encoder, JniHandleOwnership.DoNotTransfer);
+			var encoderBuffers = global::Java.Lang.Object.GetObject<global::TelvaVo.TranscoderLib.Internal.MediaCodecBuffers> (native_encoderBuffers, JniHandleOwnership.DoNotTransfer);
+			return __this.OnFeedEncoder (encoder!, encoderBuffers!, timeoutUs);
 		}
 #pragma warning restore 0169
 
