@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using Android.Runtime;
 using Java.Interop;
-using P=Java.Nio;
 
 namespace TelvaVo.TranscoderLib.Remix {
 	[global::Android.Runtime.Register ("com/telvavo/transcoder/remix/AudioRemixer", DoNotGenerateAcw=true)]

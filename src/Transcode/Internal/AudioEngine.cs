@@ -2,7 +2,6 @@ using System;
 using Java.Interop;
 using Java.Nio;
 
-using TelvaVo.TranscoderLib.Transcode.Internal;
 using TelvaVo.TranscoderLib.Internal;
 using TelvaVo.TranscoderLib.Resample;
 using TelvaVo.TranscoderLib.Time;
