@@ -27,7 +27,7 @@ public class SubclassTests
 		protected override void OnDrainDecoder (MediaCodec decoder, int bufferIndex, ByteBuffer bufferData, long presentationTimeUs, bool endOfStream)
 			=> engine!.DrainDecoder (bufferIndex, bufferData, presentationTimeUs, endOfStream);
 
-		protected override bool OnFeedEncoder (MediaCodec p0, MediaCodecBuffers p1, long p2) => engine!.FeedEncoder (p1, p2);
+		protected override bool OnFeedEncoder (MediaCodec encoder, MediaCodecBuffers encoderBuffers, long timeoutUs) => engine!.FeedEncoder (encoderBuffers, timeoutUs);
 	}
 
 	static MemorySource StereoSource () => new (TrackType.Audio, MediaFormat.CreateAudioFormat ("audio/raw", 44100, 2),
@@ -110,7 +110,7 @@ public class SubclassTests
 			input!.OnFrame (presentationTimeUs + 7);
 		}
 
-		protected override bool OnFeedEncoder (MediaCodec p0, MediaCodecBuffers p1, long p2) => false;
+		protected override bool OnFeedEncoder (MediaCodec encoder, MediaCodecBuffers encoderBuffers, long timeoutUs) => false;
 
 		public override void Release ()
 		{
